@@ -142,7 +142,7 @@ public static class Time
 {
     public static float fixedDeltaTime = 0.02f;
     public static float timeScale = 1;
-    public static float deltaTime => 0.02f * timeScale;
+    public static float deltaTime => fixedDeltaTime * timeScale;
 }
 
 // The keyboard and mouse are the words of one line of text a frame.
