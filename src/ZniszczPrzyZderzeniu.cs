@@ -27,7 +27,7 @@ public class ZniszczPrzyZderzeniu : MonoBehaviour
             // Physics.gravity is global, so every rigidbody falls slower from then on, and nothing
             // here restores it.
             if (RenderSettings.fogColor.g < 0.01F)
-                Physics.gravity = new Vector3((float) 0, (float) -7, (float) 0);
+                Physics.gravity = new Vector3(0, -7, 0);
         }
     }
 
@@ -38,7 +38,7 @@ public class ZniszczPrzyZderzeniu : MonoBehaviour
         {
             var temp = transform.localScale;
             // Each physics step removes fixedDeltaTime/4 of the current scale, e.g. 0.02/4 = 0.5%.
-            transform.localScale = Vector3.Lerp(temp, new Vector3((float) 0, (float) 0, (float) 0),
+            transform.localScale = Vector3.Lerp(temp, new Vector3(0, 0, 0),
                 Time.fixedDeltaTime / 4);
             if (transform.localScale.x < 0.2F)
                 Destroy(gameObject);

@@ -28,9 +28,9 @@ public class exit : MonoBehaviour
     private void OnGUI()
     {
         if (ispaused == 1)
-            if (GUI.Button(new Rect((float) (Screen.width/4), (float) (Screen.height*9/16), (float) (Screen.width/2), (float) (Screen.height/8)),
+            if (GUI.Button(new Rect(Screen.width/4, Screen.height*9/16, Screen.width/2, Screen.height/8),
                 "exit", stylguzika)) Application.Quit();
-            else if (GUI.Button(new Rect((float) (Screen.width/4), (float) (Screen.height*3/8), (float) (Screen.width/2), (float) (Screen.height/8)),
+            else if (GUI.Button(new Rect(Screen.width/4, Screen.height*3/8, Screen.width/2, Screen.height/8),
                 "resume", stylguzika))
             {
                 ispaused = 0;

@@ -13,6 +13,6 @@ public class obrot : MonoBehaviour
     private void Update()
     {
         // Spins michal degrees about z each frame, so speed depends on frame rate.
-        transform.Rotate((float) 0, (float) 0, michal);
+        transform.Rotate(0, 0, michal);
     }
 }
