@@ -33,12 +33,10 @@ public class ZniszczPrzyZderzeniu : MonoBehaviour
 
     private void FixedUpdate()
     {
-        var tmp = true;
-        if (kurczenie == tmp)
+        if (kurczenie)
         {
-            var temp = transform.localScale;
             // Each physics step removes fixedDeltaTime/4 of the current scale, e.g. 0.02/4 = 0.5%.
-            transform.localScale = Vector3.Lerp(temp, new Vector3(0, 0, 0),
+            transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(0, 0, 0),
                 Time.fixedDeltaTime / 4);
             if (transform.localScale.x < 0.2F)
                 Destroy(gameObject);
