@@ -36,7 +36,7 @@ public class ZniszczPrzyZderzeniu : MonoBehaviour
         if (kurczenie)
         {
             // Each physics step removes fixedDeltaTime/4 of the current scale, e.g. 0.02/4 = 0.5%.
-            transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(0, 0, 0),
+            transform.localScale = Vector3.Lerp(transform.localScale, Vector3.zero,
                 Time.fixedDeltaTime / 4);
             if (transform.localScale.x < 0.2F)
                 Destroy(gameObject);

@@ -109,6 +109,8 @@ public struct Vector3(float x, float y, float z)
 {
     public float x = x, y = y, z = z;
 
+    public static Vector3 zero => new(0, 0, 0);
+
     public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
     {
         t = Math.Clamp(t, 0, 1);
