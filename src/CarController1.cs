@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class CarController1 : MonoBehaviour
 {
-    public float enginePower;
+    public float enginePower = 150f;
     public float power;
     public float brake;
     public float steer;
@@ -15,8 +15,6 @@ public class CarController1 : MonoBehaviour
     public Vector3 masscenter;
     public float maxSteer;
 
-    public CarController1() => enginePower = 150f;
-    
     public void Start()
     {
         rigidbody.centerOfMass = masscenter;
