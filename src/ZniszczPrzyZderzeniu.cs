@@ -18,10 +18,10 @@ public class ZniszczPrzyZderzeniu : MonoBehaviour
             if ((RenderSettings.fogColor.g > 0.001F) && (RenderSettings.fogColor.b > 0.001F))
             {
                 var fog = RenderSettings.fogColor;
-                fog.g = fog.g - 0.001F;
-                fog.b = fog.b - 0.001F;
+                fog.g -= 0.001F;
+                fog.b -= 0.001F;
                 RenderSettings.fogColor = fog;
-                RenderSettings.fogDensity = RenderSettings.fogDensity + 0.0001F;
+                RenderSettings.fogDensity += 0.0001F;
             }
 
             // Physics.gravity is global, so every rigidbody falls slower from then on, and nothing
