@@ -1,6 +1,5 @@
 using System;
 
- #pragma warning disable
 /// <summary>
 /// Implicit values follow declaration order: X is 0, Y 1, Z 2.
 /// </summary>
@@ -11,4 +10,3 @@ public enum ConstraintAxis
     Y,
     Z
 }
-#pragma warning restore

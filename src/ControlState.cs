@@ -1,6 +1,5 @@
 using System;
 
- #pragma warning disable
 /// <summary>
 /// Values run 0 to 6 in order; reordering changes stored numbers.
 /// </summary>
@@ -15,4 +14,3 @@ public enum ControlState
     RotatingCamera,
     WaitingForNoFingers
 }
-#pragma warning restore
