@@ -11,8 +11,8 @@ public class ZniszczPrzyZderzeniu : MonoBehaviour
         if (col.gameObject.name == "Terrain") kurczenie = true;
         if (col.gameObject.name == "Horse")
         {
-            ((AudioSource) col.gameObject.GetComponentInChildren(typeof(AudioSource))).Play();
-            ((Animation) col.gameObject.GetComponentInParent(typeof(Animation)))["PoseLib"].speed = 0.46F;
+            col.gameObject.GetComponentInChildren<AudioSource>().Play();
+            col.gameObject.GetComponentInParent<Animation>()["PoseLib"].speed = 0.46F;
             // Each horse hit lowers green and blue by 0.001, shifting the fog toward red, and
             // thickens it slightly; this stops once either channel reaches 0.001.
             if ((RenderSettings.fogColor.g > 0.001F) && (RenderSettings.fogColor.b > 0.001F))

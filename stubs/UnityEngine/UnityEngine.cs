@@ -32,9 +32,9 @@ public class GameObject : Object
     public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
 
     // The scene is flat, with no parents or children, so both look at the object itself.
-    public Component GetComponentInChildren(Type type) => GetComponent(type);
+    public T GetComponentInChildren<T>() where T : Component => (T) GetComponent(typeof(T));
 
-    public Component GetComponentInParent(Type type) => GetComponent(type);
+    public T GetComponentInParent<T>() where T : Component => (T) GetComponent(typeof(T));
 
     public void SendMessage(string methodName, object value = null)
     {
