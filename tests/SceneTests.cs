@@ -24,7 +24,7 @@ public class SceneTests
     [Fact]
     public void CarDrivesSteersAndBrakes()
     {
-        Assert.Equal(-0.5f, scene.car.GetComponent(typeof(CarController1)).rigidbody.centerOfMass.y);
+        Assert.Equal(-0.5f, scene.car.GetComponent<CarController1>().rigidbody.centerOfMass.y);
         Assert.StartsWith("steer -15 motor 3 brake 0 |", scene.Frame("Vertical=1 Horizontal=-0.5"));
         Assert.StartsWith("steer 0 motor 0 brake 100 |", scene.Frame("Vertical=1 space"));
         Assert.StartsWith("steer 0 motor 3 brake 0 |", scene.Frame("Vertical=1"));
@@ -59,7 +59,7 @@ public class SceneTests
     [Fact]
     public void EscapeMenuPausesResumesAndQuits()
     {
-        Assert.Equal(40, ((exit) scene.menu.GetComponent(typeof(exit))).stylguzika.fontSize);
+        Assert.Equal(40, scene.menu.GetComponent<exit>().stylguzika.fontSize);
         Assert.EndsWith("time 0 exit resume", scene.Frame("escape"));
         Assert.Contains("crate 1.000 | fog 0.500,0.500", scene.Frame("hit=Horse hit=Terrain"));
         Assert.EndsWith("time 0 exit resume", scene.Frame("click=10,10"));

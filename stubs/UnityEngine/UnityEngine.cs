@@ -29,12 +29,12 @@ public class GameObject : Object
         return component;
     }
 
-    public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
+    public T GetComponent<T>() where T : Component => (T) components.Find(component => component is T);
 
     // The scene is flat, with no parents or children, so both look at the object itself.
-    public T GetComponentInChildren<T>() where T : Component => (T) GetComponent(typeof(T));
+    public T GetComponentInChildren<T>() where T : Component => GetComponent<T>();
 
-    public T GetComponentInParent<T>() where T : Component => (T) GetComponent(typeof(T));
+    public T GetComponentInParent<T>() where T : Component => GetComponent<T>();
 
     public void SendMessage(string methodName, object value = null)
     {
@@ -48,7 +48,7 @@ public class Component : Object
 {
     public GameObject gameObject;
     public Transform transform => gameObject.transform;
-    public Rigidbody rigidbody => (Rigidbody) gameObject.GetComponent(typeof(Rigidbody));
+    public Rigidbody rigidbody => gameObject.GetComponent<Rigidbody>();
 }
 
 public class MonoBehaviour : Component
